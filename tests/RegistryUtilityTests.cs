@@ -1,0 +1,42 @@
+using System;
+using Microsoft.Win32;
+using Xunit;
+
+// The tests share the registry, the stand-ins and their log: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace VSC.Tests
+{
+	public class RegistryUtilityTests
+	{
+		static RegistryUtility Open(string subKey)
+		{
+			RegistryUtility RU = new RegistryUtility(subKey, false);
+			RU.BaseRegistryKey = Registry.LocalMachine;
+			return RU;
+		}
+
+		[Fact]
+		public void KeepsValuesAndChildKeysUnderItsPath()
+		{
+			RegistryUtility RU = Open("SOFTWARE\\VSC Tests\\Registry");
+			RU.DeleteSubKeyTree();
+			Assert.Null(RU.Read("Colour"));
+
+			Assert.True(RU.Write("Colour", "red"));
+			Assert.Equal("red", RU.Read("Colour"));
+			Assert.Null(RU.Read("Size"));
+
+			RegistryUtility child = Open("SOFTWARE\\VSC Tests\\Registry");
+			child.AddSubKey("\\Child");
+			Assert.True(child.Write("Name", "x"));
+			Assert.Equal(1, RU.GetKeyCount());
+			Assert.True(child.KeyExist());
+
+			Assert.True(RU.DeleteSubKeyTree());
+			Assert.False(RU.KeyExist());
+			Assert.False(child.KeyExist());
+			Assert.Null(RU.Read("Colour"));
+		}
+	}
+}
