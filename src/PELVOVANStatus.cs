@@ -52,16 +52,14 @@ namespace VSC
 
 		public bool locateRecoverOn()
 		{
-			// Inverted test: the icon is counted only when no "rpcnet" process is running; a
-			// running one sets the flag false.
 			Process[] p = Process.GetProcessesByName("rpcnet");
 			if(p.Length > 0)
-				m_locateRecoverOn = false;			
-			else
 			{
 				m_locateRecoverOn = true;
 				numIcons ++;
 			}
+			else
+				m_locateRecoverOn = false;
 			
 			return m_locateRecoverOn;
 		}

@@ -210,7 +210,7 @@ namespace VSC
 				if(sk1 == null)
 					return true;
 				else
-					sk1.DeleteValue(KeyName);
+					sk1.DeleteValue(KeyName.ToUpper());
 
 				return true;
 			}

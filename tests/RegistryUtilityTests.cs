@@ -26,6 +26,10 @@ namespace VSC.Tests
 			Assert.True(RU.Write("Colour", "red"));
 			Assert.Equal("red", RU.Read("Colour"));
 			Assert.Null(RU.Read("Size"));
+			Assert.True(RU.Write("Shape", "round"));
+			Assert.True(RU.DeleteKey("Shape"));
+			Assert.Null(RU.Read("Shape"));
+			Assert.False(RU.DeleteKey("Shape"));
 
 			RegistryUtility child = Open("SOFTWARE\\VSC Tests\\Registry");
 			child.AddSubKey("\\Child");
