@@ -1,5 +1,4 @@
 using System;
-using Microsoft.Win32;
 using Xunit;
 
 // The tests share the registry, the stand-ins and their log: one at a time.
@@ -9,17 +8,10 @@ namespace VSC.Tests
 {
 	public class RegistryUtilityTests
 	{
-		static RegistryUtility Open(string subKey)
-		{
-			RegistryUtility RU = new RegistryUtility(subKey, false);
-			RU.BaseRegistryKey = Registry.LocalMachine;
-			return RU;
-		}
-
 		[Fact]
 		public void KeepsValuesAndChildKeysUnderItsPath()
 		{
-			RegistryUtility RU = Open("SOFTWARE\\VSC Tests\\Registry");
+			RegistryUtility RU = StandIns.Machine("SOFTWARE\\VSC Tests\\Registry");
 			RU.DeleteSubKeyTree();
 			Assert.Null(RU.Read("Colour"));
 
@@ -31,7 +23,7 @@ namespace VSC.Tests
 			Assert.Null(RU.Read("Shape"));
 			Assert.False(RU.DeleteKey("Shape"));
 
-			RegistryUtility child = Open("SOFTWARE\\VSC Tests\\Registry");
+			RegistryUtility child = StandIns.Machine("SOFTWARE\\VSC Tests\\Registry");
 			child.AddSubKey("\\Child");
 			Assert.True(child.Write("Name", "x"));
 			Assert.Equal(1, RU.GetKeyCount());
