@@ -1,4 +1,3 @@
-using System;
 using Xunit;
 
 // The tests share the registry, the stand-ins and their log: one at a time.
