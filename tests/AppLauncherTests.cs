@@ -25,8 +25,9 @@ namespace VSC.Tests
 			launch();
 			for(int waited = 0; waited < waitMs; waited += 100)
 			{
-				if(File.Exists(Log) && File.ReadAllText(Log).EndsWith("\n"))
-					return File.ReadAllText(Log).TrimEnd('\n');
+				string line = File.Exists(Log) ? File.ReadAllText(Log) : "";
+				if(line.EndsWith("\n"))
+					return line.TrimEnd('\n');
 				Thread.Sleep(100);
 			}
 			return null;
