@@ -143,8 +143,10 @@ namespace VSC
 		{
 			try
 			{
-				Process p = Process.Start(sAppExe);
-				return true;
+				using(Process p = Process.Start(sAppExe))
+				{
+					return true;
+				}
 			}
 			catch(Exception e)
 			{
@@ -163,8 +165,10 @@ namespace VSC
 		{
 			try
 			{
-				Process p = Process.Start(psi);
-				return true;
+				using(Process p = Process.Start(psi))
+				{
+					return true;
+				}
 			}
 			catch(Exception e)
 			{
