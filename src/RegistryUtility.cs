@@ -150,6 +150,10 @@ namespace VSC
 					// value.
 					return null;
 				}
+				finally
+				{
+					sk1.Close();
+				}
 		}
 
 		/// <summary>
@@ -173,9 +177,11 @@ namespace VSC
 				// I have to use CreateSubKey 
 				// (create or open it if already exits), 
 				// 'cause OpenSubKey open a subKey as read-only
-				RegistryKey sk1 = rk.CreateSubKey(subKey);
-				// Save the value
-				sk1.SetValue(KeyName.ToUpper(), Value);
+				using(RegistryKey sk1 = rk.CreateSubKey(subKey))
+				{
+					// Save the value
+					sk1.SetValue(KeyName.ToUpper(), Value);
+				}
 
 				// True only means SetValue did not throw; the registry type follows the runtime
 				// type of Value.
@@ -293,7 +299,10 @@ namespace VSC
 			if(sk1==null)
 				return false;
 			else
+			{
+				sk1.Close();
 				return true;
+			}
 		}
  
 	}

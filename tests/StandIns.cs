@@ -15,9 +15,7 @@ namespace VSC.Tests
 		static bool m_laidOut;
 
 		/// <summary>
-		/// Once, before the tests read any tool's key: Mono keeps a key that a process has read
-		/// and does not see another process's later writes to it. A test that changes the
-		/// layout puts it back itself.
+		/// Once per test run. A test that changes the layout puts it back itself.
 		/// </summary>
 		public static void LayOut()
 		{
