@@ -1,8 +1,6 @@
 using System;
 using System.Reflection;
 
-using VSC;
-
 namespace VSC.Example
 {
 	/// <summary>

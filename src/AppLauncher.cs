@@ -1,9 +1,6 @@
 using System;
 using Microsoft.Win32;
 using System.Diagnostics;
-using System.Windows.Forms;
-
-using VSC;
 
 namespace VSC
 {
